@@ -1,0 +1,31 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves the unlock progress forward only when the level just played is the highest unlocked one.
+/// </summary>
+public class LevelComplete : MonoBehaviour
+{
+
+    public static LevelComplete Instance;
+    int i, j;
+    // Use this for initialization
+    void Start()
+    {
+        Instance = this;
+        // Progress defaults to 1, so level 1 is always unlocked.
+        i = PlayerPrefs.GetInt("BussLevelCompleted",1);
+        j = PlayerPrefs.GetInt("Level");
+
+    }
+    public void LevelCompleteFunc()
+    {
+        if (j == i)
+        {
+            // Replaying an older level leaves progress unchanged; for example, with progress 3,
+            // finishing level 3 sets it to 4.
+            PlayerPrefs.SetInt("BussLevelCompleted", j += 1);
+
+        }
+    }
+   
+}
