@@ -121,11 +121,17 @@ public class CanvasPanelHandler : MonoBehaviour
 
         rewardBasedVideo = RewardBasedVideoAd.Instance;
         RequestRewardBasedVideo();
-        // Reward handling runs through this event, not through the show call.
+        // Reward handling runs through this event, not through the show call. The ad object is
+        // shared by every menu, so OnDestroy takes the handler off again.
         rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
 
 
         ResultImage.SetActive(false);
+    }
+
+    void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdRewarded -= HandleRewardBasedVideoRewarded;
     }
 
     public void RequestRewardBasedVideo()

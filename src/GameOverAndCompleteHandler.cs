@@ -154,7 +154,7 @@ public class GameOverAndCompleteHandler : MonoBehaviour
 		leftArrow.gameObject.transform.GetChild(0).gameObject.SetActive(false);
 		levelManagerAudioSource.GetComponent<AudioSource>().enabled = false;
         playMode_Sound.SetActive(false);
-        gameOver.SetActive(true);
+        TimeOver.SetActive(true);
 		GoogleMobileAdsScript.Instance.ShowInterstitial();
 		GoogleMobileAdsScript.Instance.RequestInterstitial();
 	}

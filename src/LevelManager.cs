@@ -346,8 +346,8 @@ public class LevelManager : MonoBehaviour
         Invoke("Two_Off", 1.6f);
         Invoke("One_On", 1.9f);
         Invoke("One_Off", 2.5f);
-        // carStarts is called by name, so it must exist on this component. If it is missing, Unity
-        // only logs an error when it is called.
+        // carStarts is called by name, so renaming it without updating this string stops the car
+        // from starting; Unity only logs an error when the call is due.
         Invoke("carStarts", 2.8f);
         Invoke("SoundOn", 2.8f);
     }
@@ -374,6 +374,14 @@ public class LevelManager : MonoBehaviour
     void One_Off()
     {
         Numbering.gameObject.transform.GetChild(2).gameObject.SetActive(false);
+    }
+    /// <summary>
+    /// The vehicles' controllers start disabled, so the car cannot move during the countdown; this
+    /// is the same controller that VehicleScript turns off on a fail.
+    /// </summary>
+    void carStarts()
+    {
+        selected_Vechile.GetComponent<RCC_CarControllerV3>().enabled = true;
     }
     /// <summary>
     /// The AudioSource on this object is expected to start disabled. Enabling it here is what
