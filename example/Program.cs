@@ -57,7 +57,7 @@ LevelManager manager = hud.levelManagerAudioSource.GetComponent<LevelManager>();
 VehicleScript player = VehicleScript.Instance;
 RCC_CarControllerV3 controller = player.GetComponent<RCC_CarControllerV3>();
 Console.WriteLine($"Level 1 in {manager.selected_Vechile.name}, intro text shown {manager.startingText.transform.GetChild(0).gameObject.activeSelf}, RCC input {RCC_Settings.instance.controllerType}, tilt steering {RCC_Settings.instance.useAccelerometerForSteering}");
-Console.WriteLine("Countdown (seconds into the level; it starts at 0.25 s):");
+Console.WriteLine("Countdown (seconds since it began, 0.25 s after the level started):");
 string shown = "";
 for (int frame = 2; frame <= 160; frame++)
 {
@@ -69,7 +69,7 @@ for (int frame = 2; frame <= 160; frame++)
 	}
 	if (now != shown)
 	{
-		Console.WriteLine($"  {frame * 0.02f:0.00} s: {(now == "" ? "-" : now)}");
+		Console.WriteLine($"  {(frame - 1) * 0.02f - 0.25f:0.00} s: {(now == "" ? "-" : now)}");
 	}
 	shown = now;
 }
