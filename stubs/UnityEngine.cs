@@ -218,13 +218,12 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>No sound here: Play prints a line.</summary>
 	public class AudioSource : Behaviour
 	{
-		public bool isPlaying { get; private set; }
-
 		public void Play()
 		{
-			isPlaying = true;
+			Console.WriteLine("Sound plays: " + gameObject.name);
 		}
 	}
 

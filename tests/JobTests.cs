@@ -287,8 +287,7 @@ public class JobTests : GameTest
 	public void HudButtonsHornDashboardRestartAndMenu()
 	{
 		GameOverAndCompleteHandler hud = Level(22, 0.02f);
-		hud.Horn();
-		Assert.True(hud.horn.GetComponent<AudioSource>().isPlaying);
+		Assert.Contains("Sound plays: horn", Output(hud.Horn));
 		hud.DashboardOffForCameraPositionChange();
 		Assert.False(hud.dashboard.activeSelf);
 		hud.DashboardOnForCameraPositionChange();
