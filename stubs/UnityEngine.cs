@@ -326,7 +326,7 @@ namespace UnityEngine
 			foreach (var call in invokes.Where(c => c.due <= time).OrderBy(c => c.due).ToList())
 			{
 				invokes.Remove(call);
-				if (!call.behaviour.destroyed && !Call(call.behaviour, call.method))
+				if (!Call(call.behaviour, call.method))
 				{
 					Console.WriteLine("Trying to Invoke method: " + call.behaviour.GetType().Name + "." + call.method + " couldn't be called.");
 				}
