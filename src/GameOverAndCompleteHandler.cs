@@ -232,11 +232,11 @@ public class GameOverAndCompleteHandler : MonoBehaviour
 		}
 		else if (PlayerPrefs.GetString("Controls") == "Arrows")
 		{
-			// With Arrows the arrow buttons stay hidden on resume, the same as in the pause state.
-			rightArrow.SetActive(false);
-			rightArrow.gameObject.transform.GetChild(0).gameObject.SetActive(false);
-			leftArrow.SetActive(false);
-			leftArrow.gameObject.transform.GetChild(0).gameObject.SetActive(false);
+			// With Arrows the arrow buttons that the pause hid come back, as the steering does above.
+			rightArrow.SetActive(true);
+			rightArrow.gameObject.transform.GetChild(0).gameObject.SetActive(true);
+			leftArrow.SetActive(true);
+			leftArrow.gameObject.transform.GetChild(0).gameObject.SetActive(true);
 		}
 
 		pausePanel.SetActive(false);

@@ -263,6 +263,13 @@ public class JobTests : GameTest
 		Assert.True(hud.steering.activeSelf);
 		Assert.True(hud.fuelText.activeSelf);
 		Assert.False(hud.timerText.activeSelf);
+		PlayerPrefs.SetString("Controls", "Arrows");
+		hud.PauseFunc();
+		hud.Resume();
+		foreach (GameObject arrow in new[] { hud.rightArrow, hud.leftArrow })
+		{
+			Assert.True(arrow.activeSelf && arrow.transform.GetChild(0).gameObject.activeSelf);
+		}
 	}
 
 	[Fact]
