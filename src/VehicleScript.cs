@@ -192,7 +192,7 @@ public class VehicleScript : MonoBehaviour {
 			finishedLine = true;
 			steering.GetComponent<Image> ().enabled = false;	//steering off
 			steering.transform.GetChild (0).gameObject.SetActive (false);
-			levelComplete ();
+			// The panel comes at 0.7 s through finishedLine, as at the checkpoint.
 			LevelComplete.Instance.LevelCompleteFunc ();	//level complete function call
 			GameOverAndCompleteHandler.Instance.parkingPoint = false;
 		}

@@ -128,6 +128,7 @@ public class RuleTests : GameTest
 		Assert.False(hud.levelComplete.activeSelf);
 		hud.GearPanelFunc(1);
 		Drive("Parking_Stop", "OnTriggerStay");
+		PlayerLoop.Run(1f);
 		Assert.True(hud.levelComplete.activeSelf);
 		Assert.Equal(2, PlayerPrefs.GetInt("BussLevelCompleted"));
 		Assert.False(hud.parkingPoint);
