@@ -22,7 +22,7 @@ public class LevelManager : MonoBehaviour
     public Text coins_Text;
     #endregion
 
-    int value;
+    int levelNumber;
 
     /// <summary>
     /// This runs in Awake so the vehicle and camera target are set before Start places the vehicle
@@ -103,7 +103,7 @@ public class LevelManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Order matters here: Func moves selected_Vechile, so it depends on Awake having picked it.
+    /// Order matters here: SetUpLevel moves selected_Vechile, so it depends on Awake having picked it.
     /// The countdown begins 0.25 s after Start, which gives the intro text a moment on screen
     /// first.
     /// </summary>
@@ -111,7 +111,7 @@ public class LevelManager : MonoBehaviour
     {
         #region Coins_Show
         // The count defaults to 0 when no "Coins" key exists yet.
-        coins_Text.text = PlayerPrefs.GetInt("Coins", 0).ToString("");
+        coins_Text.text = PlayerPrefs.GetInt("Coins", 0).ToString();
         #endregion
 
         checkForLevelsIconName();
@@ -121,7 +121,7 @@ public class LevelManager : MonoBehaviour
         Invoke("numbaring", 0.25f);
 
         MobileController();
-        Func();
+        SetUpLevel();
 
         #region For Braking UI
         // The branches below are exclusive on the level number. A level that needed both the brake
@@ -160,7 +160,7 @@ public class LevelManager : MonoBehaviour
     /// </summary>
     void Update()
     {
-        coins_Text.text = PlayerPrefs.GetInt("Coins", 0).ToString("");
+        coins_Text.text = PlayerPrefs.GetInt("Coins", 0).ToString();
     }
     /// <summary>
     /// This forces RCC into mobile input, then picks the steering mode from the "Controls"
@@ -191,10 +191,10 @@ public class LevelManager : MonoBehaviour
     /// uses index 11. Both arrays need at least 26 entries in level order. A level outside 1 to 26
     /// leaves every level object inactive and the vehicle where it was.
     /// </summary>
-    void Func()
+    void SetUpLevel()
     {
-        value = PlayerPrefs.GetInt("Level");
-        switch (value)
+        levelNumber = PlayerPrefs.GetInt("Level");
+        switch (levelNumber)
         {
             case 1:
                 Levels[0].gameObject.SetActive(true);
