@@ -81,10 +81,7 @@ public class CanvasPanelHandler : MonoBehaviour
 			tiltButton.transform.GetChild(1).gameObject.SetActive(false);
 		}
 
-        Text text = coins_Text;
-        string s = PlayerPrefs.GetInt("Coins", 0).ToString();
-        coins_Text.text = s;
-        text.text = s;
+        coins_Text.text = PlayerPrefs.GetInt("Coins", 0).ToString();
 
         // Instance is only assigned here, so it is unset until this Start has run.
         Instance = this;
@@ -136,8 +133,7 @@ public class CanvasPanelHandler : MonoBehaviour
 
     public void RequestRewardBasedVideo()
     {
-        string adUnitId = rewardedAdID;
-        rewardBasedVideo.LoadAd(new AdRequest.Builder().Build(), adUnitId);
+        rewardBasedVideo.LoadAd(new AdRequest.Builder().Build(), rewardedAdID);
     }
     public void ShowRewardedAd()
     {
@@ -157,8 +153,6 @@ public class CanvasPanelHandler : MonoBehaviour
     }
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
-        string type = args.Type;
-        double amount = args.Amount;
         ResultImage.SetActive(true);
         // The amount in the reward args is ignored; the grant is always a fixed 100 coins.
         ResultImage.GetComponentInChildren<Text>().text = "Great, you     have     been      rewarded    with       100     coins";

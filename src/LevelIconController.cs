@@ -34,8 +34,6 @@ public class LevelIconController : MonoBehaviour
                     // children; fewer than eight throws.
                     transform.GetChild(7).gameObject.SetActive(false);
                 }
-
-                int currLevel = PlayerPrefs.GetInt("CurrentLevel", n + 1);
             }
             else
             {
