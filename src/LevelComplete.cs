@@ -7,23 +7,23 @@ public class LevelComplete : MonoBehaviour
 {
 
     public static LevelComplete Instance;
-    int i, j;
+    int unlockedLevel, playedLevel;
     // Use this for initialization
     void Start()
     {
         Instance = this;
         // Progress defaults to 1, so level 1 is always unlocked.
-        i = PlayerPrefs.GetInt("BussLevelCompleted",1);
-        j = PlayerPrefs.GetInt("Level");
+        unlockedLevel = PlayerPrefs.GetInt("BussLevelCompleted",1);
+        playedLevel = PlayerPrefs.GetInt("Level");
 
     }
     public void LevelCompleteFunc()
     {
-        if (j == i)
+        if (playedLevel == unlockedLevel)
         {
             // Replaying an older level leaves progress unchanged; for example, with progress 3,
             // finishing level 3 sets it to 4.
-            PlayerPrefs.SetInt("BussLevelCompleted", j += 1);
+            PlayerPrefs.SetInt("BussLevelCompleted", playedLevel += 1);
 
         }
     }

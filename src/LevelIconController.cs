@@ -8,7 +8,7 @@ public class LevelIconController : MonoBehaviour
 {
 
     public int level;
-    int n, m;
+    int unlockedLevel, m;
     public static bool once = false;        
     // Use this for initialization
     void Start()
@@ -18,14 +18,14 @@ public class LevelIconController : MonoBehaviour
         // Start.
         if (OnlyOnce)
         {
-            n = PlayerPrefs.GetInt("BussLevelCompleted",1);
+            unlockedLevel = PlayerPrefs.GetInt("BussLevelCompleted",1);
         }
     }
 
     // Update is called once per frame
     void Update()
     {
-            if (level <= n)
+            if (level <= unlockedLevel)
             {
                 GetComponent<Button>().enabled = true;
                 if (transform.childCount > 0) 
