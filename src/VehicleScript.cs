@@ -238,7 +238,7 @@ public class VehicleScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Games the over.
+	/// Fails the level: the car stops and the game-over panel follows.
 	/// </summary>
 	public void GameOver()
 	{ //For fail
@@ -260,7 +260,7 @@ public class VehicleScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Times the over.
+	/// Fails the level when the clock runs out.
 	/// </summary>
 	public void TimeOver()
 	{ //for fail due to time over
@@ -296,7 +296,7 @@ public class VehicleScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Applauses the audio.
+	/// Plays the applause.
 	/// </summary>
 	public void ApplauseAudio()
 	{
